@@ -186,10 +186,10 @@ public class enemy_controller : MonoBehaviour {
 			Damage _damage=other.gameObject.GetComponent<Damage>();
 			if(_damage!=null)
 			{
-				health_value-=_damage.Damage;
+				health_value-=_damage.damage;
 				// A hit over 80 damage calls explode on every other enemy_soldier, and each takes
 				// 100 damage if within 15 units.
-				if(_damage.Damage>80)
+				if(_damage.damage>80)
 				{
 					GameObject[] soldiers=GameObject.FindGameObjectsWithTag("enemy_soldier");
 					if(soldiers.Length>0)

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: an editor attribute; it changes nothing at run time.
+namespace UnityEngine {
+	public class AddComponentMenu : System.Attribute {
+		public AddComponentMenu(string menu) { }
+	}
+}
