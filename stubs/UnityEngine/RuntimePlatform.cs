@@ -1,4 +1,4 @@
 // Stand-in for the Unity engine: the platform the game runs on.
 namespace UnityEngine {
-	public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsEditor, Android }
 }

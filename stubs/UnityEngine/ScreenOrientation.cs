@@ -1,4 +1,4 @@
 // Stand-in for the Unity engine: the screen's orientation.
 namespace UnityEngine {
-	public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
+	public enum ScreenOrientation { Portrait, LandscapeLeft }
 }

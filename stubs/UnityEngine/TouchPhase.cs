@@ -1,4 +1,4 @@
 // Stand-in for the Unity engine: what a finger did this frame.
 namespace UnityEngine {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 }
