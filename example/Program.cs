@@ -59,7 +59,7 @@ public static class Program {
 		Console.WriteLine("  soldiers killed "+GameManager.soldier_killed+", humvees destroyed "+GameManager.humvee_destroyed+", helis destroyed "+GameManager.heli_destroyed+", waves completed "+GameManager.waves_completed);
 		GameObject player=GameObject.FindGameObjectWithTag("Player");
 		if(player!=null)
-			Console.WriteLine("  player at "+player.transform.position);
+			Console.WriteLine("  player at "+player.transform.position+", rotation "+player.transform.eulerAngles);
 		if(Camera.main!=null)
 			Console.WriteLine("  camera at "+Camera.main.transform.position+", rotation "+Camera.main.transform.eulerAngles);
 		Console.WriteLine("  levels_unlocked "+PlayerPrefs.GetInt("levels_unlocked")+", sound muted "+GameManager1.isSoundMute+", music muted "+GameManager1.isMusicMute);

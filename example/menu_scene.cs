@@ -43,6 +43,7 @@ public static class menu_scene {
 		main_menu m=menu.AddComponent<main_menu>();
 		store s=menu.AddComponent<store>();
 		menu.AddComponent<links>().plate_form=links.game_for.android;
+		menu.AddComponent<rate_us_panel>();
 
 		m.skin=skin("title","briefing","level_number","loading");
 		m.main_menu_bg=new Texture2D("main_menu_bg");
