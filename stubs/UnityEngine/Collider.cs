@@ -2,7 +2,6 @@
 namespace UnityEngine {
 	public class Collider : Component {
 		public bool enabled = true;
-		public bool isTrigger;
 		internal Vector3 last_min, last_max;
 		internal bool placed;
 	}

@@ -18,7 +18,6 @@ namespace UnityEngine {
 			if (live) Engine.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active_self; } }
 		public bool activeInHierarchy { get { return active_self && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) {
 			if (value == active_self) return;
