@@ -42,7 +42,7 @@ public static class Program {
 					}
 					break;
 				case "screen":
-					foreach(string item in GUI.drawn)
+					foreach(string item in Engine.drawn)
 						Console.WriteLine("  "+item);
 					break;
 				case "state": state(); break;

@@ -56,7 +56,7 @@ public class game_test : IDisposable {
 
 	protected static bool drawn(string item)
 	{
-		return GUI.drawn.Any(d=>d.StartsWith(item));
+		return Engine.drawn.Any(d=>d.StartsWith(item));
 	}
 
 	protected static GameObject[] live(string name)

@@ -26,7 +26,7 @@ public class menu_Test : game_test {
 		Assert.Equal(0,GameManager.level_no);
 		press(265,325);
 		Assert.Equal(1,GameManager.level_no);
-		Assert.Equal("button store_play  1040,680,200,80",Assert.Single(GUI.drawn));
+		Assert.Equal("button store_play  1040,680,200,80",Assert.Single(Engine.drawn));
 		Engine.tap(1140,720);
 		Assert.Equal("1",Engine.scene_name);
 		Assert.Equal(1,GameManager.level_no);

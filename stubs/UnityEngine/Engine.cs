@@ -47,6 +47,8 @@ namespace UnityEngine {
 			if (parent.is_prefab) prefab(c);
 			return c;
 		}
+		// What the last OnGUI pass drew, a line an item.
+		public static List<string> drawn { get { return GUI.drawn; } }
 		public static IEnumerable<GameObject> live() { return objects.Where(g => !g.destroyed && g.activeInHierarchy); }
 
 		// A tap at x,y on the screen (GUI coordinates, origin top left): a mouse release, a touch that ends, a GUI press.

@@ -6,7 +6,7 @@ namespace UnityEngine {
 	public static class GUI {
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		// What the last OnGUI pass drew, a line an item.
-		public static List<string> drawn = new List<string>();
+		internal static List<string> drawn = new List<string>();
 		internal static Vector2? tap;
 
 		public static bool Button(Rect r, string text, GUIStyle style) {
