@@ -46,7 +46,6 @@ public static class menu_scene {
 		menu.AddComponent<rate_us_panel>();
 
 		m.skin=skin("title","briefing","level_number","loading");
-		m.main_menu_bg=new Texture2D("main_menu_bg");
 		m.header=new Texture2D("header");
 		m.header_R=new Rect(0,0,1280,100);
 		m.footer=new Texture2D("footer");

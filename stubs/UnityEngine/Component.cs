@@ -4,7 +4,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		internal override bool is_gone { get { return destroyed || gameObject is null || gameObject.destroyed; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
