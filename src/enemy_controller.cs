@@ -145,7 +145,7 @@ public class enemy_controller : MonoBehaviour {
 	}
 	public void is_hit_playing()
 	{
-		if(!anim.IsPlaying("hit1") && !anim.IsPlaying("hit1"))
+		if(!anim.IsPlaying("hit1") && !anim.IsPlaying("hit2"))
 		{
 			is_hitted=false;
 			if(is_running)

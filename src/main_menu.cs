@@ -237,7 +237,8 @@ public class main_menu : MonoBehaviour {
 
 				// Escape closes the top layer in this order: settings, then level selection, then
 				// mission selection. Escape from level selection lands on the main menu, while the
-				// back button returns to mission selection.
+				// back button returns to mission selection. On the main menu, with none of them
+				// open, Escape opens the quit dialogue.
 				if (Input.GetKeyUp (KeyCode.Escape)) {
 
 						if (is_setting) {
@@ -260,6 +261,9 @@ public class main_menu : MonoBehaviour {
 
 							
 						}
+						} else {
+
+							is_quit_dia = true;
 						}
 
 						

@@ -81,6 +81,19 @@ public class enemy_Test : game_test {
 		Assert.Equal(3,GameManager.soldier_killed);
 		seconds(4.1f);
 		Assert.Empty(live("enemy_soldier"));
+
+		// A zombie hit with "hit2" stands still until the clip ends, then runs on.
+		GameObject zombie=make(spawner.zombies[0],new Vector3(0,0,40));
+		Animation clips=zombie.GetComponent<enemy_controller>().anim;
+		Engine.frame();
+		for(int i=0;i<5 && !clips.IsPlaying("hit2");i++)
+			zombie.SendMessage("damage");
+		Assert.True(clips.IsPlaying("hit2"));
+		Vector3 at=zombie.transform.position;
+		until(()=>!clips.IsPlaying("hit2"),1.1f);
+		Assert.Equal(at,zombie.transform.position);
+		seconds(0.2f);
+		Assert.True(zombie.transform.position.z<at.z);
 	}
 
 	[Fact]

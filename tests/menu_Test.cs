@@ -51,6 +51,12 @@ public class menu_Test : game_test {
 		Engine.key(KeyCode.Escape);
 		Assert.True(drawn("button play"));
 		Assert.False(drawn("texture mission_selection_bg"));
+		Engine.key(KeyCode.Escape);
+		Assert.True(drawn("texture quit_bg") && drawn("button no"));
+		Assert.False(drawn("button play"));
+		press(780,490);
+		Assert.True(drawn("button play"));
+		Assert.False(drawn("texture quit_bg"));
 	}
 
 	[Fact]
