@@ -112,8 +112,8 @@ public static class level_scene {
 		a.player_start_pos=point(env,"player_start",0,0,0).transform;
 		a.level_elements=new int[] {0,1};
 		a.fog_color=new Color(0.5f,0.6f,0.7f);
-		// x is the right limit, y the left one, z the start angle.
-		a.rot_x_limits=new Vector3(60,-60,0);
+		// x is the left limit, y the right one, z the start angle.
+		a.rot_x_limits=new Vector3(-60,60,0);
 
 		game_starter gs=starter_obj.AddComponent<game_starter>();
 		gs.skin=menu_scene.skin("title","briefing");

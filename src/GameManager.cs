@@ -102,7 +102,12 @@ public class GameManager : MonoBehaviour {
 	//function to inform the game manager about the character death
 	public void player_dead()
 	{
-		is_game_status=false;
+		// A death after the end keeps the result; a death first stops the win check.
+		if(!game_end_called)
+		{
+			is_game_status=false;
+			is_game_end=true;
+		}
 		call_game_end();
 	}
 	

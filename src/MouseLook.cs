@@ -55,9 +55,9 @@ public class MouseLook : MonoBehaviour {
         if (GameObject.FindGameObjectWithTag("env") != null)
         {
             array_start_pos script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
-            // The minimum is read from the y component and the maximum from the x component.
-            x_min_limit = script.rot_x_limits.y;
-            x_max_limit = script.rot_x_limits.x;
+            // The minimum is read from the x component and the maximum from the y component.
+            x_min_limit = script.rot_x_limits.x;
+            x_max_limit = script.rot_x_limits.y;
             start_rot_flag_value = script.rot_x_limits.z;
         }
         y_min_limit = -30f;

@@ -144,15 +144,17 @@ public class game_starter : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f) , statement_bg);
 		
-		if(Input.touchCount > 0 || Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty,touch_to_start)){
+		// The game starts once: OnGUI may run again in the frame that disabled this component.
+		if(this.enabled && (Input.touchCount > 0 || Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty,touch_to_start))){
 
-			// When touches are present, only a touch ending this frame starts the game.
+			// When touches are present, only a touch ending this frame starts the game, and the first
+			// such touch is enough.
 			if(Input.touchCount > 0){
 				foreach (Touch touch in Input.touches) {
 					if (touch.phase == TouchPhase.Ended){
 						start_the_game();
 						Camera.main.SendMessage("play_open_fire_sound", SendMessageOptions.DontRequireReceiver);//device ko pata chale k yeh kisi ko jan sa marny ki taiyari ma hy
-
+						break;
 					}
 				}
 			}else{

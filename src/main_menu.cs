@@ -247,7 +247,10 @@ public class main_menu : MonoBehaviour {
 						} else if (is_level_selection) {
 								
 								is_level_selection = false;
-								
+								// Landing on the main menu, the ad panel that Play hid shows again.
+								if(adv_panel!=null){
+									adv_panel.SetActive(true);
+								}
 
 				
 						} else if (is_mission_selection) {

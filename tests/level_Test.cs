@@ -146,6 +146,12 @@ public class level_Test : game_test {
 		find<InGameGUI>("ingamegui").Mode=1;
 		Engine.drag(400,400,-200,0);
 		Assert.Equal(60f,look.rotationXtemp);
+
+		// Back the other way, as far as the left limit.
+		find<InGameGUI>("ingamegui").Mode=0;
+		for(int i=0;i<20;i++)
+			Engine.drag(400,400,-200,0);
+		Assert.Equal(-60f,look.rotationXtemp);
 	}
 
 }//----------end of level_Test class----------
