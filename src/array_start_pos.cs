@@ -22,8 +22,8 @@ public class array_start_pos : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Runs in Awake so the player is placed before other scripts read its position in Start.
-		GameObject t=GameObject.FindGameObjectWithTag("Player");
-		t.transform.position=player_start_pos.position;
+		GameObject player=GameObject.FindGameObjectWithTag("Player");
+		player.transform.position=player_start_pos.position;
 		
 		//painting the scene-------------------
 		RenderSettings.fogColor=fog_color;

@@ -106,8 +106,8 @@ public class enemy_spawner : MonoBehaviour {
 
 		// The GUI total is set before the saved count is added, so it shows only this level's
 		// rockets while max_rockets holds both.
-		int t=PlayerPrefs.GetInt("saved_missiles",0);
-		max_rockets=t+max_rockets;
+		int saved_missiles=PlayerPrefs.GetInt("saved_missiles",0);
+		max_rockets=saved_missiles+max_rockets;
 
 	}
 	

@@ -47,8 +47,8 @@ public class enemy_weapon_controller : MonoBehaviour {
 			// seconds instead of the bullet rate.
 			simple_fire_rate=fire_rate;
 			rocket_fire_rate=3f;
-			int t=Random.Range(0,2);
-			switch(t)
+			int mode=Random.Range(0,2);
+			switch(mode)
 			{
 				case 0:
 					fire_rocket_on=false;
@@ -174,8 +174,8 @@ public class enemy_weapon_controller : MonoBehaviour {
 		if(number_of_fire>=max)
 		{
 			number_of_fire=0;
-			int t=Random.Range(0,2);
-			switch(t)
+			int mode=Random.Range(0,2);
+			switch(mode)
 			{
 			case 0:
 				fire_rocket_on=false;

@@ -67,24 +67,24 @@ public class game_starter : MonoBehaviour {
 			
 			if (env_array [level_no] != null) {//null nahi hona chi ya
 				GameObject env_obj = (GameObject)Instantiate (env_array [level_no], env_array_pos [level_no].position, env_array_pos [level_no].rotation);//factory
-				array_start_pos aa = env_obj.GetComponent<array_start_pos>();
+				array_start_pos start_pos_script = env_obj.GetComponent<array_start_pos>();
 				
-				int ab=0;
+				int slot=0;
 				
-				// Each in-range entry spawns a random enemy prefab at the next slot. ab advances
+				// Each in-range entry spawns a random enemy prefab at the next slot. slot advances
 				// only on valid entries, so out-of-range ones take no slot. Only entries equal to
 				// 0 get a spawn id.
-				foreach(int i in aa.level_elements){
+				foreach(int i in start_pos_script.level_elements){
 					
 					if(i >= 0 && i < prefabs_enemy_objs.Length){
 						
-						int iv = Random.Range(0,prefabs_enemy_objs.Length);
+						int prefab_id = Random.Range(0,prefabs_enemy_objs.Length);
 						
-						GameObject go = (GameObject)Instantiate( prefabs_enemy_objs[iv], aa.array_enemy_pos[ab].position, Quaternion.identity);
+						GameObject go = (GameObject)Instantiate( prefabs_enemy_objs[prefab_id], start_pos_script.array_enemy_pos[slot].position, Quaternion.identity);
 						if(i == 0){
-							go.SendMessage("my_spawn_id",ab);
+							go.SendMessage("my_spawn_id",slot);
 						}
-						ab++;
+						slot++;
 						
 					}else{
 						Debug.Log("see your input regarding generation of the enemies");

@@ -118,8 +118,8 @@ public class humvee_controller : MonoBehaviour {
 			{
 				
 				// The wreck copies the humvee's rotation so it sits as the car did.
-				GameObject halu=GameObject.Instantiate(destroyed_car,transform.position,Quaternion.identity) as GameObject;
-				halu.transform.localEulerAngles=transform.localEulerAngles;
+				GameObject wreck=GameObject.Instantiate(destroyed_car,transform.position,Quaternion.identity) as GameObject;
+				wreck.transform.localEulerAngles=transform.localEulerAngles;
 				Destroy(this.gameObject);
 			}	
 			else
@@ -144,8 +144,8 @@ public class humvee_controller : MonoBehaviour {
 			if(destroyed_car!=null)
 			{
 				
-				GameObject halu=GameObject.Instantiate(destroyed_car,transform.position,Quaternion.identity) as GameObject;
-				halu.transform.localEulerAngles=transform.localEulerAngles;
+				GameObject wreck=GameObject.Instantiate(destroyed_car,transform.position,Quaternion.identity) as GameObject;
+				wreck.transform.localEulerAngles=transform.localEulerAngles;
 				if(air_strike_explosion!=null)
 				{
 					Instantiate(air_strike_explosion,transform.position,Quaternion.identity);
