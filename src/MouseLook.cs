@@ -24,7 +24,7 @@ public class MouseLook : MonoBehaviour {
     private float noisedeltaY = 0F;
     public float noiseX = 0.1F;
     public float noiseY = 0.1f;
-    private bool flag_ignore_limit = false;
+    private bool intro_turn_done = false;
 
     private InGameGUI gui_script;
     
@@ -34,14 +34,14 @@ public class MouseLook : MonoBehaviour {
     private float y_min_limit = 0 ,y_max_limit = 0;
 
     private Camera cam;
-    private float start_rot_flag_value;
+    private float start_rot_x;
 
     public GUITexture fire_btn;
     public GUITexture weapon_change_btn; 
 
     void Start()
     {
-        flag_ignore_limit = false;
+        intro_turn_done = false;
         noisedeltaX = 0;
         noisedeltaY = 0;
         rotationXtemp = -90;
@@ -58,7 +58,7 @@ public class MouseLook : MonoBehaviour {
             // The minimum is read from the x component and the maximum from the y component.
             x_min_limit = script.rot_x_limits.x;
             x_max_limit = script.rot_x_limits.y;
-            start_rot_flag_value = script.rot_x_limits.z;
+            start_rot_x = script.rot_x_limits.z;
         }
         y_min_limit = -30f;
         y_max_limit = 60f;
@@ -78,7 +78,7 @@ public class MouseLook : MonoBehaviour {
         {
             return;
         }
-        if (!flag_ignore_limit)
+        if (!intro_turn_done)
         {
             // Each step closes a third of the gap, scaled by timeScale. For example, rotationX -90
             // toward a target of 0 moves to -60, then -40.
@@ -89,13 +89,13 @@ public class MouseLook : MonoBehaviour {
 
             this.transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(new Vector3(rotationY, rotationX, 0)), 20 * Time.deltaTime);
             
-            rotationXtemp = Mathf.MoveTowards(rotationXtemp, this.start_rot_flag_value, 200 * Time.deltaTime);
+            rotationXtemp = Mathf.MoveTowards(rotationXtemp, this.start_rot_x, 200 * Time.deltaTime);
             // MoveTowards returns the target exactly once it is within one step, so this equality
             // does end the intro turn; only then do the level's limits replace the public minimum
             // and maximum values.
-            if (rotationXtemp == this.start_rot_flag_value)
+            if (rotationXtemp == this.start_rot_x)
             {
-                flag_ignore_limit = true;
+                intro_turn_done = true;
                 minimumX = x_min_limit;
                 maximumX = x_max_limit;
                 minimumY = y_min_limit;

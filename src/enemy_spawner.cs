@@ -46,10 +46,10 @@ public class enemy_spawner : MonoBehaviour {
 	//------spawning of helicopter---------------------------------
 	
 	public int[] number_of_helis;                        //number of times to spawn the helicopter
-	private class_of_trans heli_start_pos;                   //humvee start pos
+	private class_of_trans heli_start_pos;                   //helicopter start pos
 
 	private int max_heli_start_pos;							  //max helicopter start pos
-	private int ran_heli_start_pos;							  //humvee rand pos
+	private int ran_heli_start_pos;							  //helicopter rand pos
 
 	private int heli_generated=0;                            //number of helicopter generated
 

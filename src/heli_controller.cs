@@ -17,7 +17,7 @@ public class heli_controller : MonoBehaviour {
 	public GameObject air_strike_explosion;
 	private int total_health;
 	
-	private Transform temp_target;
+	private Transform destination;
 
 	private int my_pos_id=-1;
 	
@@ -26,16 +26,16 @@ public class heli_controller : MonoBehaviour {
 		player=GameObject.FindGameObjectWithTag("Player").transform;	
 		//destination pos
 		class_of_trans script_dest=GameObject.FindGameObjectWithTag("heli_dest_pos").GetComponent<class_of_trans>();
-		int random;
+		int dest_id;
 		// With no spawn id, or one beyond the destination list, a random destination is picked;
 		// otherwise the spawn id is used so spawn and destination line up.
 		if(my_pos_id==-1 || my_pos_id>=script_dest.trasn.Length)
 		{		
-			random=Random.Range(0,script_dest.trasn.Length);
+			dest_id=Random.Range(0,script_dest.trasn.Length);
 		}else
-			random=my_pos_id;
+			dest_id=my_pos_id;
 
-		temp_target= script_dest.trasn[random];//target position to fly
+		destination= script_dest.trasn[dest_id];//target position to fly
 		
 		flying = true; //start flying
 		
@@ -49,7 +49,7 @@ public class heli_controller : MonoBehaviour {
 		{
 			// The helicopter turns gradually toward its destination while flying forward at 8
 			// units a second.
-			Quaternion target =Quaternion.LookRotation(temp_target.position-transform.position);
+			Quaternion target =Quaternion.LookRotation(destination.position-transform.position);
 			transform.rotation=Quaternion.Slerp( transform.rotation,target,0.03f  );
 			transform.Translate( Vector3.forward *8 * Time.deltaTime );
 			
@@ -62,14 +62,14 @@ public class heli_controller : MonoBehaviour {
 				Quaternion target =Quaternion.LookRotation(player.position-transform.position);
 				transform.rotation=Quaternion.Slerp( transform.rotation,target,0.06f  );
 				
-				// Find the vector from the player position to the target and store it in the vector variable.
+				// The unit vector from the helicopter to the player.
 				Vector3 vector =(player.position-transform.position).normalized;
 				
 				// The dot product of two unit vectors is above 0.95 only when the nose is within
 				// about 18 degrees of the player; then it snaps on and starts firing.
-				float AngleUpDown = Vector3.Dot(vector, transform.forward);
+				float facing = Vector3.Dot(vector, transform.forward);
 				
-				if(AngleUpDown>0.95f)
+				if(facing>0.95f)
 				{	need_rotation=false;
 					transform.LookAt(player.transform);
 					if(weapon!=null)
@@ -88,7 +88,7 @@ public class heli_controller : MonoBehaviour {
 		// helicopter stops and turns to the player.
 		if(counter>=7)
 		{
-			float dist=Vector3.Distance(transform.position,temp_target.position);
+			float dist=Vector3.Distance(transform.position,destination.position);
 			if(dist<20f)
 			{
 				flying=false;
