@@ -65,8 +65,6 @@ public class MouseLook : MonoBehaviour {
         sensitivityX = 0.43f;
         sensitivityY = 0.43f;
 
-        GameObject gameCamera = GameObject.Find("FPSCamera");
-        
         // An object tagged "ingamegui" with InGameGUI must exist, or this line throws.
         gui_script = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
      
@@ -123,8 +121,8 @@ public class MouseLook : MonoBehaviour {
 
                                 // The target moves by the drag in pixels times the sensitivity. A
                                 // 10-pixel drag at 0.43 gives 4.3 degrees.
-                                rotationXtemp += touch.deltaPosition.x * sensitivityX * (1) + noisedeltaX;
-                                rotationYtemp += touch.deltaPosition.y * sensitivityY * (1) + noisedeltaY;
+                                rotationXtemp += touch.deltaPosition.x * sensitivityX + noisedeltaX;
+                                rotationYtemp += touch.deltaPosition.y * sensitivityY + noisedeltaY;
                                 rotationX += (rotationXtemp - rotationX) / 3 * Time.timeScale;
                                 rotationY += (rotationYtemp - rotationY) / 3 * Time.timeScale;
                                 rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);

@@ -86,7 +86,7 @@ public class enemy_weapon_controller : MonoBehaviour {
 			if(counter>=5)
 			{
 				counter=0;
-				float distance= Vector3.Distance(player.transform.position,transform.root.gameObject.transform.position);			
+				float distance= Vector3.Distance(player.position,transform.root.position);			
 				if(distance<min_distance)
 				{
 					can_fire=true;
@@ -111,7 +111,7 @@ public class enemy_weapon_controller : MonoBehaviour {
 			{
 				next_fire_time=Time.time;
 				GameObject bullet = GameObject.Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-				enemy_bullet_mover bullet_script=(enemy_bullet_mover)bullet.GetComponent<enemy_bullet_mover>();
+				enemy_bullet_mover bullet_script=bullet.GetComponent<enemy_bullet_mover>();
 				// Each shot lands 0 to 3 units right of and above the player, since the integer
 				// Range excludes 4.
 				bullet_script.target=new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
@@ -126,7 +126,7 @@ public class enemy_weapon_controller : MonoBehaviour {
 				{
 					next_fire_time=Time.time;
 					GameObject bullet = GameObject.Instantiate(bullet_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-					enemy_bullet_mover bullet_script=(enemy_bullet_mover)bullet.GetComponent<enemy_bullet_mover>();
+					enemy_bullet_mover bullet_script=bullet.GetComponent<enemy_bullet_mover>();
 					bullet_script.target=new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
 					number_of_fire+=1;			
 					// Rocket carriers roll a new mode after 50 bullets, but after every single
@@ -148,7 +148,7 @@ public class enemy_weapon_controller : MonoBehaviour {
 					next_fire_time=Time.time;
 					//fire a rocket now
 					GameObject rocket = GameObject.Instantiate(rocket_prefab,bullet_pos.position,Quaternion.identity) as GameObject;
-					enemy_bullet_mover bullet_script=(enemy_bullet_mover)rocket.GetComponent<enemy_bullet_mover>();
+					enemy_bullet_mover bullet_script=rocket.GetComponent<enemy_bullet_mover>();
 					bullet_script.target=new Vector3(player_pos.x+Random.Range(0,4),player_pos.y+Random.Range(0,4),player_pos.z);
 					rocket.transform.LookAt(bullet_script.target);
 					number_of_fire+=1;			

@@ -48,8 +48,7 @@ public class game_starter : MonoBehaviour {
 	private void Awake(){
 
 		if(play_it_is){
-
-			GameManager gm_script = Camera.main.GetComponent<GameManager>();
+			// The scene is played as it is: nothing is spawned.
 		}else{
 			level_no = GameManager.level_no;
 

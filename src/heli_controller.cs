@@ -71,7 +71,7 @@ public class heli_controller : MonoBehaviour {
 				
 				if(facing>0.95f)
 				{	need_rotation=false;
-					transform.LookAt(player.transform);
+					transform.LookAt(player);
 					if(weapon!=null)
 					{
 

@@ -77,7 +77,7 @@ public class humvee_controller : MonoBehaviour {
 			counter=counter+1;
 			// Distance is checked every 5th frame; on arrival the agent stops and the weapon
 			// starts firing for good.
-			if(counter>=5f)
+			if(counter>=5)
 			{
 				counter=0;
 				float dist=Vector3.Distance(transform.position,target_point);
