@@ -141,7 +141,7 @@ public class game_starter : MonoBehaviour {
 		
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ScaleX, ScaleY, 1));
 		
-		GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f) , statement_bg);
+		GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height) , statement_bg);
 		
 		// The game starts once: OnGUI may run again in the frame that disabled this component.
 		if(this.enabled && (Input.touchCount > 0 || Input.GetMouseButtonUp(0) || GUI.Button(touch_to_startR,string.Empty,touch_to_start))){

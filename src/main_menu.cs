@@ -460,7 +460,7 @@ public class main_menu : MonoBehaviour {
 	
 	public void show_mission_selection() {
 
-		GUI.DrawTexture (new Rect(0,0,1280,800),mission_selection_bg);
+		GUI.DrawTexture (new Rect(0,0,native_width,native_height),mission_selection_bg);
 		GUI.DrawTexture (mission_selection_labelR, mission_selection_label);
 
 		 // mission_selection_btn needs at least as many entries as mission_selection_btnR.
@@ -511,7 +511,7 @@ public class main_menu : MonoBehaviour {
 	public GUIStyle mission_sel_style;
 	
 	public void show_level_selection() {
-		GUI.DrawTexture (new Rect(0,0,1280,800),level_selection_bg);
+		GUI.DrawTexture (new Rect(0,0,native_width,native_height),level_selection_bg);
 		GUI.DrawTexture (level_selection_titleR, level_selection_title);
 
 		// Each mission holds ten levels. Mission index 2 covers levels 21 to 30.
